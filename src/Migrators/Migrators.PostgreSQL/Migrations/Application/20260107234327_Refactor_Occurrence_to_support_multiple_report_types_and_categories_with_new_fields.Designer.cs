@@ -1,0 +1,132 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using Wingman.Infrastructure.Persistence.Context;
+
+#nullable disable
+
+namespace Migrators.PostgreSQL.Migrations.Application
+{
+    public partial class RefactorOccurrencetosupportmultiplereporttypesandcategorieswithnewfields
+    {
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "OccurrenceReportTypeMapping",
+                schema: "Wingman");
+
+            migrationBuilder.DropColumn(
+                name: "additional_details",
+                table: "Occurrence",
+                schema: "Wingman");
+
+            migrationBuilder.DropColumn(
+                name: "problem",
+                table: "Occurrence",
+                schema: "Wingman");
+
+            migrationBuilder.DropColumn(
+                name: "situation",
+                table: "Occurrence",
+                schema: "Wingman");
+
+            migrationBuilder.DropColumn(
+                name: "solution",
+                table: "Occurrence",
+                schema: "Wingman");
+
+            migrationBuilder.AddColumn<Guid>(
+                name: "OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "uuid",
+                nullable: true);
+
+            migrationBuilder.AddColumn<Guid>(
+                name: "OperatorId1",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "uuid",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "hazard_categories",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "character varying(500)",
+                maxLength: 500,
+                nullable: true);
+
+            migrationBuilder.AddColumn<Guid>(
+                name: "report_type_id",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "uuid",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "type_of_report",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "character varying(100)",
+                maxLength: 100,
+                nullable: true);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Occurrence_OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "OccurrenceReportTypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Occurrence_OperatorId1",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "OperatorId1");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Occurrence_report_type_id",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "report_type_id");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Occurrence_reported_by_user_id",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "reported_by_user_id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Occurrence_OccurrenceReportType_OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "OccurrenceReportTypeId",
+                principalSchema: "Wingman",
+                principalTable: "OccurrenceReportType",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Occurrence_OccurrenceReportType_report_type_id",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "report_type_id",
+                principalSchema: "Wingman",
+                principalTable: "OccurrenceReportType",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.SetNull);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Occurrence_Operator_OperatorId1",
+                schema: "Wingman",
+                table: "Occurrence",
+                column: "OperatorId1",
+                principalSchema: "Wingman",
+                principalTable: "Operator",
+                principalColumn: "Id");
+        }
+    }
+}
