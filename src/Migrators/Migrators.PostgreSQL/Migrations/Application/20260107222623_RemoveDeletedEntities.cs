@@ -1,17 +1,85 @@
-#pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
 using Microsoft.EntityFrameworkCore.Migrations;
-
-using Microsoft.EntityFrameworkCore.Infrastructure;
-using Wingman.Infrastructure.Persistence.Context;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 #nullable disable
 
 namespace Migrators.PostgreSQL.Migrations.Application
 {
-    [DbContext(typeof(ApplicationDbContext))]
-    [Migration("20260107222623_RemoveDeletedEntities")]
-    /// <inheritdoc />
     public partial class RemoveDeletedEntities : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "DeviceErrorLog",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "DeviceStorageStat",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "DeviceSyncLog",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "DeviceSyncQueue",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "Event",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "IncidentReport",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "NotificationUserStatus",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "OperatorFormSubmission",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "OperatorIntegrationFolder",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "OperatorRolePermission",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "PublicationDeviceCopy",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "PublicationFile",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "PublicationFileVersion",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "PublicationFolder",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "PublicationSource",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "RoleIntegrationFolderAccess",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "OperatorForm",
+                schema: "Wingman");
+
+            migrationBuilder.DropTable(
+                name: "OperatorIntegration",
+                schema: "Wingman");
+        }
     }
 }

@@ -1,0 +1,17 @@
+#pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
+using Microsoft.EntityFrameworkCore.Migrations;
+
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Wingman.Infrastructure.Persistence.Context;
+
+#nullable disable
+
+namespace Migrators.PostgreSQL.Migrations.Application
+{
+    [DbContext(typeof(ApplicationDbContext))]
+    [Migration("20260107222623_RemoveDeletedEntities")]
+    /// <inheritdoc />
+    public partial class RemoveDeletedEntities : Migration
+    {
+    }
+}
