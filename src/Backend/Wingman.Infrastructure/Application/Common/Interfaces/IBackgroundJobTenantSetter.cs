@@ -1,0 +1,5 @@
+namespace Wingman.Application.Common.Interfaces;
+
+public interface IBackgroundJobTenantSetter
+{
+}

@@ -1,0 +1,6 @@
+namespace Wingman.Infrastructure.Multitenancy;
+
+public class MultitenancySettings
+{
+    public bool Enabled { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Wingman.Shared.Events;
+
+public interface IEvent
+{
+}
