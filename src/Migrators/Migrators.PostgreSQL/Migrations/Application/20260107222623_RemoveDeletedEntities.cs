@@ -81,5 +81,224 @@ namespace Migrators.PostgreSQL.Migrations.Application
                 name: "OperatorIntegration",
                 schema: "Wingman");
         }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "OperatorIntegration",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OperatorIntegration", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OperatorForm",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OperatorForm", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "RoleIntegrationFolderAccess",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_RoleIntegrationFolderAccess", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PublicationSource",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PublicationSource", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PublicationFolder",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PublicationFolder", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PublicationFileVersion",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PublicationFileVersion", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PublicationFile",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PublicationFile", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "PublicationDeviceCopy",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_PublicationDeviceCopy", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OperatorRolePermission",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OperatorRolePermission", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OperatorIntegrationFolder",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OperatorIntegrationFolder", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "OperatorFormSubmission",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OperatorFormSubmission", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "NotificationUserStatus",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_NotificationUserStatus", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "IncidentReport",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_IncidentReport", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Event",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Event", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DeviceSyncQueue",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DeviceSyncQueue", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DeviceSyncLog",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DeviceSyncLog", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DeviceStorageStat",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DeviceStorageStat", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "DeviceErrorLog",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_DeviceErrorLog", x => x.Id);
+                });
+        }
     }
 }

@@ -20,5 +20,21 @@ namespace Migrators.PostgreSQL.Migrations.Application
                 name: "OperatorRole",
                 schema: "Wingman");
         }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "OperatorRole",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OperatorRole", x => x.Id);
+                });
+        }
     }
 }

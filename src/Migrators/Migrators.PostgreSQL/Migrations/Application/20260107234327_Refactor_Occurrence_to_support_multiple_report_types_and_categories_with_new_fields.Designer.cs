@@ -10,8 +10,129 @@ using Wingman.Infrastructure.Persistence.Context;
 
 namespace Migrators.PostgreSQL.Migrations.Application
 {
-    public partial class RefactorOccurrencetosupportmultiplereporttypesandcategorieswithnewfields
+    [DbContext(typeof(ApplicationDbContext))]
+    [Migration("20260107234327_Refactor_Occurrence_to_support_multiple_report_types_and_categories_with_new_fields")]
+    public partial class RefactorOccurrencetosupportmultiplereporttypesandcategorieswithnewfields : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropForeignKey(
+                name: "FK_Occurrence_Operator_OperatorId1",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Occurrence_OccurrenceReportType_report_type_id",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Occurrence_OccurrenceReportType_OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropIndex(
+                name: "IX_Occurrence_reported_by_user_id",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropIndex(
+                name: "IX_Occurrence_report_type_id",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropIndex(
+                name: "IX_Occurrence_OperatorId1",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropIndex(
+                name: "IX_Occurrence_OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropColumn(
+                name: "type_of_report",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropColumn(
+                name: "report_type_id",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropColumn(
+                name: "hazard_categories",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropColumn(
+                name: "OperatorId1",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropColumn(
+                name: "OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.AddColumn<string>(
+                name: "solution",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "situation",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "problem",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "additional_details",
+                schema: "Wingman",
+                table: "Occurrence",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.CreateTable(
+                name: "OccurrenceReportTypeMapping",
+                schema: "Wingman",
+                columns: table => new
+                {
+                    occurrence_id = table.Column<Guid>(type: "uuid", nullable: false),
+                    report_type_id = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_OccurrenceReportTypeMapping", x => new { x.occurrence_id, x.report_type_id });
+                    table.ForeignKey(
+                        name: "FK_OccurrenceReportTypeMapping_Occurrence_occurrence_id",
+                        column: x => x.occurrence_id,
+                        principalSchema: "Wingman",
+                        principalTable: "Occurrence",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_OccurrenceReportTypeMapping_OccurrenceReportType_report_type_id",
+                        column: x => x.report_type_id,
+                        principalSchema: "Wingman",
+                        principalTable: "OccurrenceReportType",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+        }
+
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {

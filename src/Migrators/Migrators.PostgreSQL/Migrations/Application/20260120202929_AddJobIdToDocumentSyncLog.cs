@@ -10,5 +10,24 @@ namespace Migrators.PostgreSQL.Migrations.Application
     /// <inheritdoc />
     public partial class AddJobIdToDocumentSyncLog : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "job_id",
+                schema: "Wingman",
+                table: "DocumentSyncLog",
+                type: "text",
+                nullable: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "job_id",
+                schema: "Wingman",
+                table: "DocumentSyncLog");
+        }
     }
 }
