@@ -20,8 +20,7 @@ namespace Migrators.PostgreSQL.Migrations.Application
                 schema: "Wingman",
                 table: "OccurrenceCategory",
                 type: "uuid",
-                nullable: false,
-                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+                nullable: true);
 
             migrationBuilder.CreateIndex(
                 name: "IX_OccurrenceCategory_operator_id",
