@@ -58,22 +58,12 @@ namespace Migrators.PostgreSQL.Migrations.Application
                 table: "Occurrence");
 
             migrationBuilder.DropColumn(
-                name: "report_type_id",
-                schema: "Wingman",
-                table: "Occurrence");
-
-            migrationBuilder.DropColumn(
                 name: "hazard_categories",
                 schema: "Wingman",
                 table: "Occurrence");
 
             migrationBuilder.DropColumn(
                 name: "OperatorId1",
-                schema: "Wingman",
-                table: "Occurrence");
-
-            migrationBuilder.DropColumn(
-                name: "OccurrenceReportTypeId",
                 schema: "Wingman",
                 table: "Occurrence");
 
@@ -131,6 +121,24 @@ namespace Migrators.PostgreSQL.Migrations.Application
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Cascade);
                 });
+
+            migrationBuilder.Sql(
+                """
+                INSERT INTO "Wingman"."OccurrenceReportTypeMapping" (occurrence_id, report_type_id)
+                SELECT "Id", report_type_id FROM "Wingman"."Occurrence" WHERE report_type_id IS NOT NULL
+                UNION
+                SELECT "Id", "OccurrenceReportTypeId" FROM "Wingman"."Occurrence" WHERE "OccurrenceReportTypeId" IS NOT NULL;
+                """);
+
+            migrationBuilder.DropColumn(
+                name: "report_type_id",
+                schema: "Wingman",
+                table: "Occurrence");
+
+            migrationBuilder.DropColumn(
+                name: "OccurrenceReportTypeId",
+                schema: "Wingman",
+                table: "Occurrence");
         }
 
         /// <inheritdoc />
