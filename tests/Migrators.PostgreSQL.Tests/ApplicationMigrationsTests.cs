@@ -43,6 +43,37 @@ public class ApplicationMigrationsTests
     }
 
     [Fact]
+    public void Upgrade_keeps_the_rows_that_an_older_database_holds()
+    {
+        using DesignTimeFolder folder = DesignTimeFolder.ForDatabase("wingman_test_upgrade_rows");
+        using ApplicationDbContext context = new ApplicationDbContextFactory().CreateDbContext([]);
+        context.Database.EnsureDeleted();
+        context.Database.Migrate("20260106174746_RenameOperatorUserIdToUserId");
+        context.Database.ExecuteSqlRaw("""INSERT INTO "Wingman"."OccurrenceCategory" ("Id") VALUES ('c0000000-0000-0000-0000-000000000001')""");
+        context.Database.Migrate("20260107223237_RemoveOperatorRole");
+        context.Database.ExecuteSqlRaw("""
+            INSERT INTO "Wingman"."OccurrenceReportType" ("Id") VALUES ('a0000000-0000-0000-0000-000000000001');
+            INSERT INTO "Wingman"."Occurrence" ("Id", report_type_id, "OccurrenceReportTypeId") VALUES
+                ('b0000000-0000-0000-0000-000000000001', 'a0000000-0000-0000-0000-000000000001', NULL),
+                ('b0000000-0000-0000-0000-000000000002', NULL, 'a0000000-0000-0000-0000-000000000001'),
+                ('b0000000-0000-0000-0000-000000000003', NULL, NULL);
+            """);
+
+        context.Database.Migrate();
+
+        Assert.Equal(LastMigration, context.Database.GetAppliedMigrations().Last());
+        Assert.Equal(
+            ["c0000000-0000-0000-0000-000000000001"],
+            Query(context, """SELECT "Id"::text AS "Value" FROM "Wingman"."OccurrenceCategory" """));
+        Assert.Equal(
+            ["b0000000-0000-0000-0000-000000000001", "b0000000-0000-0000-0000-000000000002"],
+            Query(context, """
+                SELECT occurrence_id::text AS "Value" FROM "Wingman"."OccurrenceReportTypeMapping"
+                WHERE report_type_id = 'a0000000-0000-0000-0000-000000000001' ORDER BY 1
+                """));
+    }
+
+    [Fact]
     public void Revert_runs_each_Down_to_the_target_and_to_an_empty_database()
     {
         using DesignTimeFolder folder = DesignTimeFolder.ForDatabase("wingman_test_revert");
