@@ -8,9 +8,9 @@ using Wingman.Infrastructure.Persistence.Context;
 
 namespace Migrators.PostgreSQL.Migrations.Application
 {
+    /// <inheritdoc />
     [DbContext(typeof(ApplicationDbContext))]
     [Migration("20260107222623_RemoveDeletedEntities")]
-    /// <inheritdoc />
     public partial class RemoveDeletedEntities : Migration
     {
     }

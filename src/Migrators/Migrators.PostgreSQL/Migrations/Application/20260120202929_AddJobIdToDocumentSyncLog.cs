@@ -5,9 +5,9 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrators.PostgreSQL.Migrations.Application
 {
+    /// <inheritdoc />
     [DbContext(typeof(Wingman.Infrastructure.Persistence.Context.ApplicationDbContext))]
     [Migration("20260120202929_AddJobIdToDocumentSyncLog")]
-    /// <inheritdoc />
     public partial class AddJobIdToDocumentSyncLog : Migration
     {
         /// <inheritdoc />

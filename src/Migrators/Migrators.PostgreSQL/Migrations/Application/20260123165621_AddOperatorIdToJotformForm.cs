@@ -6,9 +6,9 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrators.PostgreSQL.Migrations.Application
 {
+    /// <inheritdoc />
     [DbContext(typeof(Wingman.Infrastructure.Persistence.Context.ApplicationDbContext))]
     [Migration("20260123165621_AddOperatorIdToJotformForm")]
-    /// <inheritdoc />
     public class AddOperatorIdToJotformForm : Migration
     {
         /// <inheritdoc />
