@@ -6,7 +6,7 @@ using Wingman.Infrastructure.Persistence.Context;
 namespace Migrators.PostgreSQL.Migrations.Application
 {
     [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(ApplicationDbContext))]
-    [Microsoft.EntityFrameworkCore.Migrations.Migration("20260106174746_RenameOperatorUserIdToUserId")]
+    [Migration("20260106174746_RenameOperatorUserIdToUserId")]
     public partial class RenameOperatorUserIdToUserId : Migration
     {
         /// <inheritdoc />

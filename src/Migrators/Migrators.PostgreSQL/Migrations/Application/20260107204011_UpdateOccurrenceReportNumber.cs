@@ -7,8 +7,8 @@ namespace Migrators.PostgreSQL.Migrations.Application
     using Wingman.Infrastructure.Persistence.Context;
 
     [DbContext(typeof(ApplicationDbContext))]
-    [Microsoft.EntityFrameworkCore.Migrations.Migration("20260107204011_UpdateOccurrenceReportNumber")]
-    public partial class UpdateOccurrenceReportNumber : Microsoft.EntityFrameworkCore.Migrations.Migration
+    [Migration("20260107204011_UpdateOccurrenceReportNumber")]
+    public partial class UpdateOccurrenceReportNumber : Migration
     {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
